@@ -1,5 +1,5 @@
 set -e
-pg_ctlcluster 15 main status >/dev/null || pg_ctlcluster 15 main start
+pg_ctlcluster 15 main start || true
 su postgres -c 'psql -q' <<EOF
 DROP DATABASE IF EXISTS his;
 DROP ROLE IF EXISTS his;

@@ -15,5 +15,4 @@ INSERT INTO t_Disease VALUES (1, '感冒');
 INSERT INTO t_Medicine VALUES (1, '阿司匹林', 1.5);
 INSERT INTO t_CommonUsage VALUES (1, '口服');
 INSERT INTO t_RegistrationType VALUES (1, '普通号', 5);
--- SHA1('1' || '123456')
 INSERT INTO t_User VALUES (1, 'doctor', '张医生', '\x976d3005cf91cbd39ea2fcaf599abecf48a3a256', 1);

@@ -9,7 +9,6 @@ namespace HISClinic.DataModel
 		{
 			TypedTable master = new TypedTable("t_PrescriptionMaster", typeof(t_PrescriptionMasterRow), "RxID", typeof(int), "RegistrationID", typeof(long), "SumTotal", typeof(decimal), "BillID", typeof(int));
 			DataColumn rxID = master.Columns[0];
-			//新处方的 RxID 为负数
 			rxID.AutoIncrement = true;
 			rxID.AutoIncrementSeed = rxID.AutoIncrementStep = -1;
 			Tables.Add(master);

@@ -22,7 +22,6 @@ namespace HISClinic.DataModel
 			get { return Rows.Count; }
 		}
 
-		//不含已删除的行
 		public IEnumerator GetEnumerator()
 		{
 			return Select().GetEnumerator();

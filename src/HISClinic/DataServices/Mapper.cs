@@ -25,7 +25,6 @@ namespace HISClinic.DataServices
 			DataTable table = rows[0].Table;
 			NpgsqlDataAdapter adapter = new NpgsqlDataAdapter("SELECT * FROM " + table.TableName, connection);
 			adapter.InsertCommand = new NpgsqlCommandBuilder(adapter).GetInsertCommand().Clone();
-			//新行取回数据库给出的主键
 			adapter.InsertCommand.CommandText += " RETURNING " + table.Columns[0].ColumnName;
 			adapter.InsertCommand.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
 			adapter.Update(rows);
@@ -33,10 +32,7 @@ namespace HISClinic.DataServices
 
 		protected static bool Save(DataRow row)
 		{
-			using(NpgsqlConnection connection = new NpgsqlConnection(ConnectionString))
-			{
-				Update(connection, row);
-			}
+			Update(new NpgsqlConnection(ConnectionString), row);
 			return true;
 		}
 	}

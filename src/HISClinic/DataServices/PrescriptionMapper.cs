@@ -17,7 +17,6 @@ namespace HISClinic.DataServices
 			{
 				connection.Open();
 				NpgsqlTransaction transaction = connection.BeginTransaction();
-				//先存处方，明细才有 RxID
 				Update(connection, ex.t_PrescriptionMaster.Select());
 				Update(connection, ex.t_PrescriptionDetail.Select("", "", DataViewRowState.CurrentRows | DataViewRowState.Deleted));
 				Update(connection, ex.t_PrescriptionMaster.Select("", "", DataViewRowState.Deleted));

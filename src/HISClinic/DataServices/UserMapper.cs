@@ -16,7 +16,6 @@ namespace HISClinic.DataServices
 			return (byte[])Fill(new DataSet(), "t_User", "SELECT Password FROM t_User WHERE UserID = $1", userID).Tables[0].Rows[0][0];
 		}
 
-		//有科室的用户是医生
 		public class Doctor : Mapper
 		{
 			private const string Sql = "SELECT UserID AS DoctorID, UserName, DepartmentID FROM t_User WHERE DepartmentID IS NOT NULL";
