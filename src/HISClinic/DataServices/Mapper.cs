@@ -27,12 +27,26 @@ namespace HISClinic.DataServices
 			adapter.InsertCommand = new NpgsqlCommandBuilder(adapter).GetInsertCommand().Clone();
 			adapter.InsertCommand.CommandText += " RETURNING " + table.Columns[0].ColumnName;
 			adapter.InsertCommand.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
-			adapter.Update(rows);
+			DataRow[] added = table.Select("", "", DataViewRowState.Added);
+			adapter.AcceptChangesDuringUpdate = false;
+			try
+			{
+				adapter.Update(rows);
+			}
+			finally
+			{
+				foreach(DataRow row in added)
+				{
+					row.AcceptChanges();
+					row.SetAdded();
+				}
+			}
 		}
 
 		protected static bool Save(DataRow row)
 		{
 			Update(new NpgsqlConnection(ConnectionString), row);
+			row.AcceptChanges();
 			return true;
 		}
 	}

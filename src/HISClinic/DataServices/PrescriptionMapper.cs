@@ -21,6 +21,7 @@ namespace HISClinic.DataServices
 				Update(connection, ex.t_PrescriptionDetail.Select("", "", DataViewRowState.CurrentRows | DataViewRowState.Deleted));
 				Update(connection, ex.t_PrescriptionMaster.Select("", "", DataViewRowState.Deleted));
 				transaction.Commit();
+				ex.AcceptChanges();
 			}
 			return true;
 		}
@@ -49,6 +50,11 @@ namespace HISClinic.DataServices
 				}
 				Update(connection, masterRows);
 				transaction.Commit();
+				billRow.AcceptChanges();
+				foreach(DataRow row in masterRows)
+				{
+					row.AcceptChanges();
+				}
 			}
 			return true;
 		}
