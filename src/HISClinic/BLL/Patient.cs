@@ -16,7 +16,7 @@ namespace HISClinic.BLL
 
 		public bool AddPatientInfo(Patients.t_PatientRow patientRow)
 		{
-			if(!IsCardNumberExisits(patientRow.CardNumber))
+			if(!IsCardNumberExists(patientRow.CardNumber))
 			{
 				return new PatientMapper().Insert(patientRow);
 			}
@@ -34,7 +34,7 @@ namespace HISClinic.BLL
 			return new PatientMapper().FindPatientByCardNumber(cardNumber);
 		}
 
-		private bool IsCardNumberExisits(string cardNumber)
+		private bool IsCardNumberExists(string cardNumber)
 		{
 			PatientsEx ex = new PatientMapper().FindPatientByCardNumber(cardNumber);
 			if(ex.t_Patient.Count > 0)

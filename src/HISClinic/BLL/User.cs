@@ -48,11 +48,11 @@ namespace HISClinic.BLL
 
 		public class Password
 		{
-			private byte[] _pwassword;
+			private byte[] _password;
 
 			public Password(string salt, string password)
 			{
-				this._pwassword = Encrypt(salt, password);
+				this._password = Encrypt(salt, password);
 			}
 
 			private byte[] Encrypt(string salt, string password)
@@ -72,10 +72,10 @@ namespace HISClinic.BLL
 
 			public bool Equals(byte[] pwd)
 			{
-				return this.Compare2Byts(this._pwassword, pwd);
+				return this.CompareBytes(this._password, pwd);
 			}
 
-			private bool Compare2Byts(byte[] bts1, byte[] bts2)
+			private bool CompareBytes(byte[] bts1, byte[] bts2)
 			{
 				if(bts1.Length != bts2.Length)
 					return false;
