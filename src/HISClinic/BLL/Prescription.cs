@@ -69,9 +69,7 @@ namespace HISClinic.BLL
 		/// <returns>是否成功</returns>
 		public bool SavePrescriptions(PrescriptionsEx prescriptionsEx, long RegistrationID)
 		{
-			PrescriptionsEx changes = (PrescriptionsEx)prescriptionsEx.GetChanges();
-
-			if(changes == null)
+			if(prescriptionsEx.GetChanges() == null)
 				return false;
 			return new PrescriptionMapper().SavePrescription(prescriptionsEx, RegistrationID);
 		}

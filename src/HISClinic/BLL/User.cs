@@ -57,17 +57,14 @@ namespace HISClinic.BLL
 
 			private byte[] Encrypt(string salt, string password)
 			{
-				string tmp = salt + password;
-
 				HashAlgorithm hash = new SHA1CryptoServiceProvider();
 
-				return hash.ComputeHash(System.Text.Encoding.Default.GetBytes(tmp));
+				return hash.ComputeHash(System.Text.Encoding.Default.GetBytes(salt + password));
 			}
 
 			public override bool Equals(object obj)
 			{
-				byte[] tmp = (byte[])obj;
-				return this.Equals(tmp);
+				return this.Equals((byte[])obj);
 			}
 
 			public bool Equals(byte[] pwd)
